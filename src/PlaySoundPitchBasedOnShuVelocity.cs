@@ -81,7 +81,7 @@ namespace HutongGames.PlayMaker.Actions
 					speedFactor = 1;
 				}
 				
-				song.pitch = ((pitchAtZeroVelocity - pitchAtMaxVelocity) * speedFactor) + pitchAtMaxVelocity;	
+				song.pitch = ((pitchAtMaxVelocity - pitchAtZeroVelocity) * speedFactor) + pitchAtZeroVelocity;	
 			}
 		}
 		
