@@ -23,13 +23,13 @@ namespace HutongGames.PlayMaker.Actions
 			// Rotates the folk's offset from the planet centre about the Z axis by the given angle
 			// in degrees.
 			Vector3 spawnPosition = Quaternion.AngleAxis(angleAroundThePlanet.Value, Vector3.forward) * netPosition;
-			// Vector3.Angle is unsigned (0 to 180), so positions mirrored left and right of up get
-			// the same Z rotation. It is taken before the surface sampling.
-			float angle = Vector3.Angle(Vector3.up, spawnPosition);
+			// Vector3.Angle is unsigned (0 to 180), so it is negated right of up, where the Z
+			// rotation turns clockwise. It is taken before the surface sampling.
+			float angle = Vector3.Angle(Vector3.up, spawnPosition) * (spawnPosition.x > 0f ? -1f : 1f);
 			spawnPosition = planet.SampleSurfacePointLocal(spawnPosition);
-			// Pushes outward along the direction from the origin of the sampled point.
+			// Pushes the sampled point outward from the planet centre.
 			spawnPosition = spawnPosition + (spawnPosition.normalized * displacementAbovePlanet.Value);
-			GameObject g = UnityEngine.Object.Instantiate(prefabToSpawn.Value, spawnPosition, Quaternion.Euler(0f, 0f, angle)) as GameObject;
+			GameObject g = UnityEngine.Object.Instantiate(prefabToSpawn.Value, planet.MyTransform.position + spawnPosition, Quaternion.Euler(0f, 0f, angle)) as GameObject;
 			instance.Value = g;
 			Finish();
 		}

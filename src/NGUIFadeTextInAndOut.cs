@@ -20,8 +20,9 @@ namespace HutongGames.PlayMaker.Actions
 		
 		public override void OnEnter()
 		{
-			label = labelObj.GameObject.Value.GetComponent<UILabel>();
+			label = Fsm.GetOwnerDefaultTarget(labelObj).GetComponent<UILabel>();
 			label.alpha = 0f;
+			doFadeIn = true;
 		}
 		
 		/// <summary>

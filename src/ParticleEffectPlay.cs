@@ -16,7 +16,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		public override void OnEnter()
 		{
-			p = particleSystemObj.GameObject.Value.GetComponent<ParticleSystem>();
+			p = Fsm.GetOwnerDefaultTarget(particleSystemObj).GetComponent<ParticleSystem>();
 			p.Play ();
 			Finish ();
 		}

@@ -43,8 +43,9 @@ namespace HutongGames.PlayMaker.Actions
 			}
 			
 			// Jumps back to loopStartSample once playback is within safetySamples (1000) of
-			// loopEndSample. Example: an end of 44000 makes the jump at sample 43000.
-			if(go.audio.timeSamples >= (loopEndSample - safetySamples))
+			// loopEndSample, or of the clip's end while that is -1. Example: an end of 44000 makes the
+			// jump at sample 43000.
+			if(go.audio.timeSamples >= ((loopEndSample < 0 ? go.audio.clip.samples : loopEndSample) - safetySamples))
 			{
 				Debug.Log("Sample just before loop: " + go.audio.timeSamples);
 				

@@ -13,6 +13,7 @@ namespace HutongGames.PlayMaker.Actions
 		public bool doLoop = true;
 		[Tooltip("How long it takes for the second layer to fade in and out.")]
 		public float layerTransitionTime = 1.0f;
+		int lastTouchCount;
 
 		public override void OnEnter()
 		{
@@ -40,7 +41,7 @@ namespace HutongGames.PlayMaker.Actions
 			if(doLoop == true && baseLayer.timeSamples < 1000)
 			{
 				secondLayer.Stop ();
-				secondLayer.timeSamples = baseLayer.timeSamples - baseLayer.clip.samples - secondLayer.clip.samples;
+				secondLayer.timeSamples = baseLayer.timeSamples;
 				secondLayer.Play ();
 			}
 			
@@ -69,9 +70,9 @@ namespace HutongGames.PlayMaker.Actions
 				}
 			}
 			
-			// L or a four-finger touch moves both layers to 200000 samples before the end of the
+			// L or a new four-finger touch moves both layers to 200000 samples before the end of the
 			// base clip. Only the base is restarted here.
-			if(Input.GetKeyDown(KeyCode.L) || Input.touchCount == 4)
+			if(Input.GetKeyDown(KeyCode.L) || (Input.touchCount == 4 && lastTouchCount != 4))
 			{
 				baseLayer.Stop();
 				baseLayer.timeSamples = baseLayer.clip.samples - 200000;
@@ -81,6 +82,7 @@ namespace HutongGames.PlayMaker.Actions
 				
 				baseLayer.Play ();
 			}
+			lastTouchCount = Input.touchCount;
 		}
 	}
 }

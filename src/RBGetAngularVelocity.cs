@@ -23,11 +23,12 @@ namespace HutongGames.PlayMaker.Actions
 			else
 			{
 				Debug.LogWarning("No rigidbody present.");
+				Finish();
 			}
 		}
 		
 		/// <summary>
-		/// Runs every frame and never finishes, so the variable tracks the current angular velocity
+		/// Runs every frame and, with a rigidbody, never finishes, so the variable tracks the current angular velocity
 		/// while the state is active.
 		/// </summary>
 		public override void OnUpdate()

@@ -15,7 +15,7 @@ namespace HutongGames.PlayMaker.Actions
 		/// </summary>
 		public override void OnEnter()
 		{
-			body = animationObj.GameObject.Value.GetComponent<ShuBody>();
+			body = Fsm.GetOwnerDefaultTarget(animationObj).GetComponent<ShuBody>();
 			body.FaceHide();
 			Finish ();
 		}

@@ -60,6 +60,15 @@ public class AudioTests : HostTest
 		Log(Engine.Frame);
 		Assert.Equal(5000, go.audio.timeSamples);
 		Assert.True(go.audio.isPlaying);
+
+		GameObject whole = Source().gameObject;
+		Run(whole, new PlaySongAdvancedLoop { go = whole, doLoop = true, loopStartSample = 5000 });
+		whole.audio.timeSamples = 100000;
+		Engine.Frame();
+		Assert.Equal(100000, whole.audio.timeSamples);
+		whole.audio.timeSamples = 440000;
+		Log(Engine.Frame);
+		Assert.Equal(5000, whole.audio.timeSamples);
 	}
 
 	[Fact]
@@ -119,9 +128,12 @@ public class AudioTests : HostTest
 		Time.deltaTime = 0.25f;
 		AudioSource baseLayer = Source(), secondLayer = Source();
 		Run(baseLayer.gameObject, new PlaySongMultiLayer { baseLayer = baseLayer, secondLayer = secondLayer, layerTransitionTime = 1f });
+		baseLayer.timeSamples = 500;
 		Input.heldKeys.Add(KeyCode.P);
 		Engine.Frames(2);
 		Assert.True(baseLayer.isPlaying);
+		Assert.Equal(500, secondLayer.timeSamples);
+		Assert.True(secondLayer.isPlaying);
 		Assert.Equal(0.5f, secondLayer.volume, 4);
 		Engine.Frames(3);
 		Assert.Equal(0f, secondLayer.volume);

@@ -11,7 +11,7 @@ public class ComponentActionTests : HostTest
 		GameObject go = new GameObject("Label");
 		UILabel label = go.AddComponent<UILabel>();
 		label.alpha = 0.8f;
-		NGUIFadeTextInAndOut action = new NGUIFadeTextInAndOut { labelObj = Specify(go), fadeInTime = 2f, displayTime = 3f, fadeOutTime = 2f };
+		NGUIFadeTextInAndOut action = new NGUIFadeTextInAndOut { fadeInTime = 2f, displayTime = 3f, fadeOutTime = 2f };
 		Run(go, action);
 		Engine.Frame();
 		Assert.Equal(0.25f, label.alpha);
@@ -27,6 +27,11 @@ public class ComponentActionTests : HostTest
 		Engine.Frame();
 		Assert.Equal(0f, label.alpha);
 		Assert.True(action.Finished);
+
+		go.GetComponent<PlayMakerFSM>().ReenterState();
+		Engine.Frame();
+		Assert.Equal(0.25f, label.alpha);
+		Assert.False(action.Finished);
 	}
 
 	[Fact]
@@ -34,7 +39,7 @@ public class ComponentActionTests : HostTest
 	{
 		GameObject go = new GameObject("Sparks");
 		ParticleSystem p = go.AddComponent<ParticleSystem>();
-		ParticleEffectPlay action = new ParticleEffectPlay { particleSystemObj = Specify(go) };
+		ParticleEffectPlay action = new ParticleEffectPlay();
 		Run(go, action);
 		Engine.Frame();
 		Assert.True(p.isPlaying);
@@ -48,7 +53,7 @@ public class ComponentActionTests : HostTest
 		ParticleSystem p = go.AddComponent<ParticleSystem>();
 		p.Play();
 		ParticleEffectStop action = new ParticleEffectStop { particleSystemObj = Specify(go) };
-		Run(go, action);
+		Run(new GameObject("Director"), action);
 		Engine.Frame();
 		Assert.False(p.isPlaying);
 		Assert.True(action.Finished);

@@ -174,15 +174,18 @@ public class FolkTests : HostTest
 	[Fact]
 	public void FolkSpawnObjectRelativeTurnsAroundThePlanet()
 	{
-		Folk folk = MakeFolk(0f, 10.5f);
+		planet.transform.position = new Vector3(0f, 100f, 0f);
+		Folk folk = MakeFolk(0f, 110.5f);
 		GameObject seed = new GameObject("Seed");
 		FolkSpawnObjectRelative action = new FolkSpawnObjectRelative { prefabToSpawn = Variable(seed), angleAroundThePlanet = 90f, displacementAbovePlanet = 2f };
-		Run(folk.gameObject, action);
+		FolkSpawnObjectRelative right = new FolkSpawnObjectRelative { prefabToSpawn = Variable(seed), angleAroundThePlanet = -90f, displacementAbovePlanet = 2f };
+		Run(folk.gameObject, action, right);
 		Engine.Frame();
 		Transform spawned = action.instance.Value.transform;
-		AssertNear(new Vector3(-12f, 0f, 0f), spawned.position);
+		AssertNear(new Vector3(-12f, 100f, 0f), spawned.position);
 		AssertNear(new Vector3(-1f, 0f, 0f), spawned.rotation * Vector3.up);
 		Assert.True(action.Finished);
+		AssertNear(new Vector3(1f, 0f, 0f), right.instance.Value.transform.rotation * Vector3.up);
 	}
 
 	[Fact]

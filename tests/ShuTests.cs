@@ -60,7 +60,7 @@ public class ShuTests : HostTest
 		GameObject go = new GameObject("ShuBody");
 		go.AddComponent<ShuBody>();
 		Animation animation = go.AddComponent<Animation>();
-		Run(go, new ShuBlinkAnimation { gameObject = Specify(go), minBlinkInterval = 1f, maxBlinkInterval = 1f });
+		Run(go, new ShuBlinkAnimation { minBlinkInterval = 1f, maxBlinkInterval = 1f });
 		Engine.Frame();
 		Assert.True(animation.IsPlaying("Blink"));
 
@@ -88,7 +88,7 @@ public class ShuTests : HostTest
 		GameObject go = new GameObject("ShuBody");
 		go.AddComponent<ShuBody>();
 		Animation animation = go.AddComponent<Animation>();
-		ShuFaceHide action = new ShuFaceHide { animationObj = Specify(go) };
+		ShuFaceHide action = new ShuFaceHide();
 		Run(go, action);
 		Engine.Frame();
 		Assert.True(animation.IsPlaying("FaceHide"));

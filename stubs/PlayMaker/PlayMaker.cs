@@ -1,7 +1,7 @@
 // Stand-in for PlayMaker (HutongGames.PlayMaker): the action base, the FSM variables and the
 // editor attributes the actions use, and PlayMakerFSM, the host's part: one state whose actions
-// it enters on its first frame (each gets its Fsm, then OnEnter) and whose unfinished actions it
-// updates every frame.
+// it enters on its first frame and again after ReenterState (each gets its Fsm, then OnEnter)
+// and whose unfinished actions it updates every frame.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -111,7 +111,7 @@ namespace HutongGames.PlayMaker
 	{
 		public Fsm Fsm;
 
-		public bool Finished { get; private set; }
+		public bool Finished { get; internal set; }
 
 		public void Finish()
 		{
@@ -143,6 +143,12 @@ public class PlayMakerFSM : MonoBehaviour
 		Fsm.Owner = this;
 	}
 
+	// Leaving the one state and coming back to it: its actions are entered again on the next frame.
+	public void ReenterState()
+	{
+		entered = false;
+	}
+
 	void Update()
 	{
 		if(!entered)
@@ -159,6 +165,7 @@ public class PlayMakerFSM : MonoBehaviour
 					}
 				}
 				action.Fsm = Fsm;
+				action.Finished = false;
 				action.OnEnter();
 			}
 		}
