@@ -28,8 +28,8 @@ namespace HutongGames.PlayMaker.Actions
 		}
 		
 		/// <summary>
-		/// Runs every frame and, with a rigidbody, never finishes, so the variable tracks the current angular velocity
-		/// while the state is active.
+		/// Runs every frame and, with a rigidbody, never finishes, so the variable tracks the current
+		/// angular velocity while the state is active.
 		/// </summary>
 		public override void OnUpdate()
 		{
