@@ -29,8 +29,7 @@ namespace HutongGames.PlayMaker.Actions
 			spawnPosition = planet.SampleSurfacePointLocal(spawnPosition);
 			// Pushes the sampled point outward from the planet centre.
 			spawnPosition = spawnPosition + (spawnPosition.normalized * displacementAbovePlanet.Value);
-			GameObject g = UnityEngine.Object.Instantiate(prefabToSpawn.Value, planet.MyTransform.position + spawnPosition, Quaternion.Euler(0f, 0f, angle)) as GameObject;
-			instance.Value = g;
+			instance.Value = UnityEngine.Object.Instantiate(prefabToSpawn.Value, planet.MyTransform.position + spawnPosition, Quaternion.Euler(0f, 0f, angle)) as GameObject;
 			Finish();
 		}
 	}

@@ -36,8 +36,7 @@ namespace HutongGames.PlayMaker.Actions
 			float h = myF.DistanceFromWorldCentre - myF.LastNearestWorld.terrainDescription.waterLevel;
 			if(h < maxHeight.Value)
 			{
-				float c = Mathf.InverseLerp(maxHeight.Value, minHeight.Value, h);
-				myF.Control_VerticalAxis = c;
+				myF.Control_VerticalAxis = Mathf.InverseLerp(maxHeight.Value, minHeight.Value, h);
 			}			
 		}
 	}

@@ -30,8 +30,7 @@ namespace HutongGames.PlayMaker.Actions
 			// at maxHeight and stays -1 beyond.
 			if(myF.DistanceOffWorldSurface > minHeight.Value)
 			{
-				float c = -Mathf.InverseLerp(minHeight.Value, maxHeight.Value, myF.DistanceOffWorldSurface);
-				myF.Control_VerticalAxis = c;
+				myF.Control_VerticalAxis = -Mathf.InverseLerp(minHeight.Value, maxHeight.Value, myF.DistanceOffWorldSurface);
 			}			
 		}
 	}

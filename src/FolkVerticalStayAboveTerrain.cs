@@ -30,8 +30,7 @@ namespace HutongGames.PlayMaker.Actions
 			// maxHeight to 1 at minHeight and below.
 			if(myF.DistanceOffWorldSurface < maxHeight.Value)
 			{
-				float c = Mathf.InverseLerp(maxHeight.Value, minHeight.Value, myF.DistanceOffWorldSurface);
-				myF.Control_VerticalAxis = c;
+				myF.Control_VerticalAxis = Mathf.InverseLerp(maxHeight.Value, minHeight.Value, myF.DistanceOffWorldSurface);
 			}			
 		}
 	}
