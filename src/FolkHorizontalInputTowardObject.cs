@@ -24,8 +24,8 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			// Only the sign is kept, so the stick is always full left or right; a negative
 			// multiplier flips direction. At zero distance Mathf.Sign gives 1.
-			float x = (multiplierValue.Value * Vector3.Dot(targetT.position - myF.MyTransform.position, myF.LastPlanetTangent));
-			myF.Control_HorizontalAxis = 1.0f * Mathf.Sign(x);
+			float x = multiplierValue.Value * Vector3.Dot(targetT.position - myF.MyTransform.position, myF.LastPlanetTangent);
+			myF.Control_HorizontalAxis = Mathf.Sign(x);
 		}
 	}
 }

@@ -19,7 +19,7 @@ namespace HutongGames.PlayMaker.Actions
 		{
 			Transform t = Fsm.GetOwnerDefaultTarget(sourceObject).transform;
 			PlanetInstance planet = PlanetInstance.FindNearestPlanetInstance(t.position);
-			Vector3 netPosition = (t.position - planet.MyTransform.position);
+			Vector3 netPosition = t.position - planet.MyTransform.position;
 			// Rotates the folk's offset from the planet centre about the Z axis by the given angle
 			// in degrees.
 			Vector3 spawnPosition = Quaternion.AngleAxis(angleAroundThePlanet.Value, Vector3.forward) * netPosition;
