@@ -8,14 +8,11 @@ using HutongGames.PlayMaker;
 /// </summary>
 public static class EnvironmentSoilSounds
 {
-   
     static int lastSound;
     static int currentNormalSound;
     static int lastNormalSound;
-   public static void PlayNourishSound(Vector3 position)
+    public static void PlayNourishSound(Vector3 position)
     {
-     
-        
         // Unity's integer Random.Range excludes the max, so this yields 1 to 3; variant 4 appears
         // only through the bump below.
         currentSound = Random.Range(1,4);
